@@ -90,7 +90,7 @@ namespace Installer.CustomControl{
             CCTwoIBContentBackground = CCTwoIBNormalBackground;
         }
 
-        public static readonly RoutedEvent CCTwoIBClickEvent = EventManager.RegisterRoutedEvent("CCIBWSClick", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(CCTwoImageButton));
+        public static readonly RoutedEvent CCTwoIBClickEvent = EventManager.RegisterRoutedEvent("CCTwoIBClick", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(CCTwoImageButton));
         [Description("点击事件")]
         public event RoutedEventHandler CCTwoIBClick{
             add { AddHandler(CCTwoIBClickEvent, value); }
