@@ -154,11 +154,13 @@ namespace Installer.CustomControl{
         /// Focus shows the focus set whether or not the button is checked.
         /// </summary>
         protected override void OnGotFocus(RoutedEventArgs e){
+            base.OnGotFocus(e);
             CCIBWSContentImage = CCIBWSFocusImage;
             CCIBWSContentBackground = CCIBWSFocusBackground;
             CCIBWSContentOpacity = CCIBWSFocusOpacity;
         }
         protected override void OnLostFocus(RoutedEventArgs e){
+            base.OnLostFocus(e);
             // Losing focus restores the checked look if checked, or the normal look otherwise.
             if(CCIBWSIsCheckedThis){
                 CCIBWSContentImage = CCIBWSFocusImage;

@@ -79,6 +79,7 @@ namespace Installer.CustomControl{
         /// what is shown.
         /// </summary>
         protected override void OnGotFocus(RoutedEventArgs e){
+            base.OnGotFocus(e);
             CCTwoIBContentImage = CCTwoIBFocusImage;
             CCTwoIBContentBackground = CCTwoIBFocusBackground;
         }
@@ -86,6 +87,7 @@ namespace Installer.CustomControl{
         /// Restores the normal look even if the pointer is still over the button.
         /// </summary>
         protected override void OnLostFocus(RoutedEventArgs e){
+            base.OnLostFocus(e);
             CCTwoIBContentImage = CCTwoIBNormalImage;
             CCTwoIBContentBackground = CCTwoIBNormalBackground;
         }

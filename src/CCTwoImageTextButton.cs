@@ -130,6 +130,7 @@ namespace Installer.CustomControl{
         /// what is shown.
         /// </summary>
         protected override void OnGotFocus(RoutedEventArgs e){
+            base.OnGotFocus(e);
             CCTITBForeground = CCTITBFocusForeground;
             CCTITBNormalVisibility = Visibility.Collapsed;
             CCTITBFocusVisibility = Visibility.Visible;
@@ -138,6 +139,7 @@ namespace Installer.CustomControl{
         /// Restores the normal look even if the pointer is still over the button.
         /// </summary>
         protected override void OnLostFocus(RoutedEventArgs e){
+            base.OnLostFocus(e);
             CCTITBForeground = CCTITBNormalForeground;
             CCTITBNormalVisibility = Visibility.Visible;
             CCTITBFocusVisibility = Visibility.Collapsed;
