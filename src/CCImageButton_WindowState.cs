@@ -136,8 +136,8 @@ namespace Installer.CustomControl{
             bool? isChecked = args.NewValue as bool?;
             if(isChecked != null){
                 // The checked look pairs the Focus image with the Down background and opacity;
-                // there is no separate Down image. OnLostFocus applies the same combination, so
-                // change both places together.
+                // there is no separate Down image. OnLostFocus and OnMouseLeave apply the same
+                // combination, so change all three places together.
                 if((bool)isChecked){
                     button.CCIBWSContentImage = button.CCIBWSFocusImage;
                     button.CCIBWSContentBackground = button.CCIBWSDownBackground;
@@ -196,11 +196,15 @@ namespace Installer.CustomControl{
             CCIBWSContentOpacity = CCIBWSFocusOpacity;
         }
         protected override void OnMouseLeave(MouseEventArgs e){
-            // A checked button keeps whatever is currently shown when the pointer leaves.
+            // Leaving restores the checked look if checked, or the normal look otherwise.
             if(!CCIBWSIsCheckedThis){
                 CCIBWSContentImage = CCIBWSNormalImage;
                 CCIBWSContentBackground = CCIBWSNormalBackground;
                 CCIBWSContentOpacity = CCIBWSNormalOpacity;
+            }else{
+                CCIBWSContentImage = CCIBWSFocusImage;
+                CCIBWSContentBackground = CCIBWSDownBackground;
+                CCIBWSContentOpacity = CCIBWSDownOpacity;
             }
         }
         /// <summary>
